@@ -108,7 +108,6 @@ public class LevelSelectControllermodefour : MonoBehaviour {
 		buttonAudioSource.PlayOneShot(buttonClip);
 		if (GlobalInfo.MainGameInfo.maxLevelIndexfour < 3)
 			return;
-		Application.LoadLevel(1-(Application.levelCount-1));
 		GlobalInfo.MainGameInfo.currentMissionfour = 3;
 		StartCoroutine (ButtonDelay ());
 		PlayerPrefs.SetInt ("selectedMissionFour", GlobalInfo.MainGameInfo.currentMissionfour);

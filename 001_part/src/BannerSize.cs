@@ -1,0 +1,11 @@
+/// <summary>
+/// The AdMob banner sizes AdManager can request.
+/// </summary>
+public enum BannerSize
+{
+    Banner,
+    IABBanner,
+    Leaderboard,
+    MediumRectangle,
+    SmartBanner
+}
