@@ -1,0 +1,40 @@
+// The start: plays Unity's part for the game (see Host) from scene 0, taking the player's taps from
+// standard input, one a line: "Type.Method" or "Type.Method N" presses that button, "Escape" the back key.
+using System;
+using System.Linq;
+using UnityEngine;
+
+Host.Load(0);
+string line;
+while (!Application.quitting && (line = Console.ReadLine()) != null)
+{
+    line = line.Trim();
+    Console.WriteLine("> " + line);
+    if (line == "Escape")
+    {
+        Input.keyDown = KeyCode.Escape;
+    }
+    else if (!Tap(line))
+    {
+        Console.WriteLine("No " + line + " here.");
+        continue;
+    }
+    Host.Frame();
+}
+
+// Calls the public method of the scene's behaviour, as a button's OnClick would.
+static bool Tap(string line)
+{
+    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    var call = words.Length > 0 ? words[0].Split('.') : new string[0];
+    var behaviour = GameObject.live.Select(go => go.GetComponent<MonoBehaviour>())
+        .FirstOrDefault(found => call.Length == 2 && found != null && found.GetType().Name == call[0]);
+    var method = behaviour?.GetType().GetMethods()
+        .FirstOrDefault(found => found.Name == call[1] && found.GetParameters().Length == words.Length - 1);
+    if (method == null || (words.Length == 2 && !int.TryParse(words[1], out _)))
+    {
+        return false;
+    }
+    method.Invoke(behaviour, words.Length == 2 ? new object[] { int.Parse(words[1]) } : null);
+    return true;
+}
