@@ -115,10 +115,10 @@ public static class Host
                     ads.admobBanner = true;
                     ads.adSequences = new[]
                     {
-                        Sequence(AdNetwork.UNITYADS, AdNetwork.ADMOBINTERSTITIAL, AdNetwork.CHARTBOOST),
+                        Sequence(AdNetwork.UNITYADS, AdNetwork.ADMOBINTERSTITIAL, AdNetwork.CHARTBOOST, AdNetwork.UNITYADS),
                         Sequence(AdNetwork.UNITYADS, AdNetwork.ADMOBINTERSTITIAL),
-                        Sequence(AdNetwork.CHARTBOOST, AdNetwork.UNITYADS),
-                        Sequence(AdNetwork.CHARTBOOSTREWARDEDVIDEO, AdNetwork.UNITYADSREWARDEDVIDEO),
+                        Sequence(AdNetwork.UNITYADS, AdNetwork.CHARTBOOST),
+                        Sequence(AdNetwork.UNITYADSREWARDEDVIDEO, AdNetwork.CHARTBOOSTREWARDEDVIDEO, AdNetwork.UNITYADSREWARDEDVIDEO),
                     };
                     ads.adSequences[3].skipFirst = false;
                     break;
@@ -135,9 +135,9 @@ public static class Host
         return made;
     }
 
-    static AdSequence Sequence(params AdNetwork[] networks)
+    static AdSequence Sequence(AdNetwork failOver, params AdNetwork[] networks)
     {
-        return new AdSequence { adSequence = networks, failOver = AdNetwork.UNITYADS };
+        return new AdSequence { adSequence = networks, failOver = failOver };
     }
 
     static void Fill(Component behaviour, List<GameObject> made)
