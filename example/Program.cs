@@ -2,6 +2,7 @@
 // standard input, one a line: "Type.Method" or "Type.Method N" presses that button, "Escape" the back key.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 Host.Load(0);
@@ -30,11 +31,20 @@ static bool Tap(string line)
     var behaviour = GameObject.live.Select(go => go.GetComponent<MonoBehaviour>())
         .FirstOrDefault(found => call.Length == 2 && found != null && found.GetType().Name == call[0]);
     var method = behaviour?.GetType().GetMethods()
-        .FirstOrDefault(found => found.Name == call[1] && found.GetParameters().Length == words.Length - 1);
+        .FirstOrDefault(found => found.Name == call[1] && !found.IsGenericMethod && found.GetParameters().Length == words.Length - 1
+            && found.GetParameters().All(parameter => parameter.ParameterType == typeof(int)));
     if (method == null || (words.Length == 2 && !int.TryParse(words[1], out _)))
     {
         return false;
     }
-    method.Invoke(behaviour, words.Length == 2 ? new object[] { int.Parse(words[1]) } : null);
+    try
+    {
+        method.Invoke(behaviour, words.Length == 2 ? new object[] { int.Parse(words[1]) } : null);
+    }
+    catch (TargetInvocationException error)
+    {
+        // As the engine does, an exception in a button's handler is logged and the game goes on.
+        Console.WriteLine(error.InnerException);
+    }
     return true;
 }
