@@ -191,7 +191,7 @@ public static class Host
     /// Prints each object shown or hidden, each text, sprite or slider value changed since the last
     /// report, and the coin total. Objects new since then are only noted.
     /// </summary>
-    public static void Report()
+    static void Report()
     {
         var now = new Dictionary<string, string>();
         foreach (var go in GameObject.live)
