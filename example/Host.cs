@@ -87,7 +87,7 @@ public static class Host
             case 1:
                 return Make(typeof(MainMenuBehaviour), typeof(LevelSelectController), typeof(LevelSelectControllermodetwo),
                     typeof(LevelSelectControllermodethree), typeof(LevelSelectControllermodefour), typeof(StoreUIController),
-                    typeof(AdManager));
+                    typeof(AdManager), typeof(modeselection));
             case 2:
                 return Make(typeof(LoadinBehaviour));
             default:

@@ -11,9 +11,6 @@ public class LoadingTests : TestBase
     [InlineData(4, 6)]
     public void Loading_resets_the_round_shows_sequence_0_takes_the_mission_and_opens_the_mode(int mode, int scene)
     {
-        modeselection.ismodetwo = mode == 2;
-        modeselection.ismodethree = mode == 3;
-        modeselection.ismodefour = mode == 4;
         PlayerPrefs.SetInt("selectedMission", 5);
         PlayerPrefs.SetInt("selectedMissionFour", 5);
         GlobalInfo.MainGameInfo.currentMission = 9;
@@ -21,6 +18,8 @@ public class LoadingTests : TestBase
         GlobalInfo.MainGameInfo.levelFailFlag = true;
         Time.timeScale = 0;
         Host.Load(1);
+        Find<modeselection>().selectMode(4);
+        Find<modeselection>().selectMode(mode);
         Find<AdManager>().adSequences[0] = new AdSequence { adSequence = new[] { AdNetwork.UNITYADS }, skipFirst = false };
         Host.Load(2);
         Assert.Equal(scene, Host.scene);

@@ -24,7 +24,8 @@ public abstract class TestBase
             Object.Destroy(go);
         }
         PlayerPrefs.DeleteAll();
-        foreach (var field in typeof(GlobalInfo.MainGameInfo).GetFields().Concat(typeof(modeselection).GetFields()))
+        foreach (var field in typeof(GlobalInfo.MainGameInfo).GetFields()
+            .Concat(typeof(modeselection).GetFields(BindingFlags.Public | BindingFlags.Static)))
         {
             field.SetValue(null, Activator.CreateInstance(field.FieldType));
         }
