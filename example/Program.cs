@@ -1,8 +1,10 @@
 // The start: plays Unity's part for the game (see Host) from scene 0, taking the player's taps from
-// standard input, one a line: "Type.Method" or "Type.Method N" presses that button, "Escape" the back key.
+// standard input, one a line: "Type.Method" or "Type.Method N" presses that button, "Escape" the back key,
+// "Close" the close button of the interstitial on the screen.
 using System;
 using System.Linq;
 using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 
 Host.Load(0);
@@ -14,6 +16,10 @@ while (!Application.quitting && (line = Console.ReadLine()) != null)
     if (line == "Escape")
     {
         Input.keyDown = KeyCode.Escape;
+    }
+    else if (line == "Close")
+    {
+        InterstitialAd.onScreen?.Close();
     }
     else if (!Tap(line))
     {

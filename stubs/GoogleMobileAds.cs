@@ -150,7 +150,10 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd : AdView
     {
-        bool open;
+        /// <summary>
+        /// The interstitial on the screen, if one is.
+        /// </summary>
+        public static InterstitialAd onScreen;
 
         public InterstitialAd(string adUnitId) : base(adUnitId)
         {
@@ -172,7 +175,7 @@ namespace GoogleMobileAds.Api
                 return;
             }
             loaded = false;
-            open = true;
+            onScreen = this;
             Debug.Log("AdMob interstitial " + adUnitId + " shown");
             Opened();
         }
@@ -182,9 +185,9 @@ namespace GoogleMobileAds.Api
         /// </summary>
         public void Close()
         {
-            if (open)
+            if (onScreen == this)
             {
-                open = false;
+                onScreen = null;
                 Closed();
             }
         }

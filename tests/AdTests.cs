@@ -88,7 +88,7 @@ public class AdTests : TestBase
         adMob.RequestInterstitial("interstitial");
         Assert.True(adMob.ShowInterstitial());
         Assert.False(adMob.ShowInterstitial());
-        var shown = Field<InterstitialAd>(adMob, "interstitial");
+        var shown = InterstitialAd.onScreen;
         shown.Close();
         Assert.NotSame(shown, Field<InterstitialAd>(adMob, "interstitial"));
         Assert.True(adMob.ShowInterstitial());
