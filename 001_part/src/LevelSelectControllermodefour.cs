@@ -148,10 +148,11 @@ public class LevelSelectControllermodefour : MonoBehaviour {
 	public void OnMission_8()
 	{
 		buttonAudioSource.PlayOneShot(buttonClip);
-		if (GlobalInfo.MainGameInfo.maxLevelIndex < 7)
+		if (GlobalInfo.MainGameInfo.maxLevelIndexfour < 7)
 			return;
 		GlobalInfo.MainGameInfo.currentMissionfour = 7;
 		StartCoroutine (ButtonDelay ());
+		PlayerPrefs.SetInt ("selectedMissionFour", GlobalInfo.MainGameInfo.currentMissionfour);
 
 	}
 

@@ -151,11 +151,12 @@ public class LevelSelectControllermodethree : MonoBehaviour {
 	public void OnMission_8()
 	{
 		buttonAudioSource.PlayOneShot(buttonClip);
-		if (GlobalInfo.MainGameInfo.maxLevelIndex < 7)
+		if (GlobalInfo.MainGameInfo.maxLevelIndexthree < 7)
 			return;
 
 		GlobalInfo.MainGameInfo.currentMissionthree = 7;
 		StartCoroutine (ButtonDelay ());
+		PlayerPrefs.SetInt ("selectedMission", GlobalInfo.MainGameInfo.currentMissionthree);
 
 	}
 

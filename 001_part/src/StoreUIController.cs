@@ -108,7 +108,7 @@ public class StoreUIController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any id outside 0 to 2, including 3, leaves the sliders showing the previous gun's stats.
+	/// Any id outside 0 to 3 leaves the sliders showing the previous gun's stats.
 	/// </summary>
 	void showGunProperties(int id){
 		if (id == 0) {
@@ -135,6 +135,14 @@ public class StoreUIController : MonoBehaviour {
 			MaxZoom.value = 0.99f;
 			Relaod.value = 0.99f;
 			MagzineSize.value = 0.4f;
+
+		}else if(id == 3) {
+			Damage.value = 0.99f;
+			Stability.value = 0.9f;
+			Range.value = 0.99f;
+			MaxZoom.value = 0.99f;
+			Relaod.value = 0.99f;
+			MagzineSize.value = 0.5f;
 
 		}
 
